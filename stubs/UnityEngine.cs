@@ -227,10 +227,11 @@ namespace UnityEngine
             {
                 Send(b, "Update");
             }
+            var colliders = Active<Collider2D>();
             var touching = new HashSet<(Collider2D, Collider2D)>();
-            foreach (var a in Active<Collider2D>())
+            foreach (var a in colliders)
             {
-                foreach (var b in Active<Collider2D>())
+                foreach (var b in colliders)
                 {
                     Vector2 d = a.transform.position, e = b.transform.position;
                     if (a != b && Math.Abs(d.x - e.x) * 2 < a.size.x + b.size.x && Math.Abs(d.y - e.y) * 2 < a.size.y + b.size.y
