@@ -120,10 +120,15 @@ public class GameTests : IDisposable
     public void AHitEmptiesAHeartPlaysHitForASecondAndTheThirdEndsTheGame()
     {
         Play("P");
-        Hit();
+        // The projectile that hits is taken, not a newer one flying in another lane, which goes on to score.
+        var older = NextProjectile();
+        Steer(Lane(older));
+        Play("0.1");
+        var newer = GameObject.Instantiate(older, new Vector3(Lane(older) == 2 ? 2 : 0, 0, 0), older.transform.rotation);
         Play("0.4", "hearts=2 hit=True score=0");
+        Assert.Equal(4.8, newer.transform.position.y, 0.1);
         Pass();
-        Play("", "hit=False score=10");
+        Play("", "hit=False score=20");
         Hit();
         Play("", "hearts=1 gameOver=False");
         Hit();
@@ -136,6 +141,14 @@ public class GameTests : IDisposable
         Play("P");
         Pass();
         Play("", "score=10 scoreShown=True hearts=3");
+        // Of two in one lane, the Destroyer takes the one that reaches it.
+        var older = NextProjectile();
+        Steer(Lane(older) == 2 ? 1 : 2);
+        Play("0.4");
+        var newer = GameObject.Instantiate(older, new Vector3(older.transform.position.x, 0, 0), older.transform.rotation);
+        Play("0.35", "score=20");
+        Assert.Equal(8.1, older.transform.position.y, 0.1);
+        Assert.Equal(4.2, newer.transform.position.y, 0.1);
     }
 
     [Fact]

@@ -27,7 +27,7 @@ public class Destroyer : MonoBehaviour
     {
         if(col.gameObject.CompareTag("Tiro"))
         {
-            Destroy(ProjectileINFO.Tiro);
+            Destroy(col.gameObject);
             entra = true;
 
         }

@@ -29,7 +29,7 @@ public class Space : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D col)
     {
-        Destroy(ProjectileINFO.Tiro);
+        Destroy(col.gameObject);
 
         anim.SetBool("Hit", true);
         StartCoroutine("Rotine");
