@@ -33,8 +33,7 @@ public class GeneratorProjectile : MonoBehaviour
 
     private IEnumerator Rotina()
     {
-        int i = 0;
-        while(i == 0)
+        while (true)
         {         
             
             yield return new WaitForSeconds(1f);
