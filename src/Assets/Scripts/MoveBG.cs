@@ -1,23 +1,24 @@
 using UnityEngine;
 
-public class NewMoveBG : MonoBehaviour
+public class MoveBG : MonoBehaviour
 {
-    private Renderer CaveBG;
-    public float speed;
+    private float speedScroll = 5;
+    [SerializeField]
+    private Vector2 StartPos;
 
     // Start is called before the first frame update
     void Start()
     {
-        CaveBG = GetComponent<Renderer>();
+        StartPos = transform.position;
     }
 
     // Update is called once per frame
     void Update()
     {
 
-        Vector2 offsetVelocity = new Vector2(-speed * Time.deltaTime, 0);
-        CaveBG.material.mainTextureOffset += offsetVelocity;
-           
-        
+        float newPos = Mathf.Repeat(Time.time * speedScroll, 13);
+        transform.position = StartPos + Vector2.down * newPos;
+                
     }
+
 }
