@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// A test a job of shared/JOBS.md, played through the example's scene. The scripts' statics outlive a scene,
+// A test for each thing the game does, played through the example's scene. The scripts' statics outlive a scene,
 // as in Unity, so each test puts them back.
 public class GameTests : IDisposable
 {
